@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG;
-using DG.Tweening;
 
 /// <summary>
 /// Garage screen. Shows one bus at a time and opens level selection only with an unlocked bus.

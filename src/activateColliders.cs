@@ -1,6 +1,4 @@
 using UnityEngine;
-using DG;
-using DG.Tweening;
 
 /// <summary>
 /// Has no behaviour. Both Unity callbacks are empty.

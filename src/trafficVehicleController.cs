@@ -4,7 +4,6 @@
  * sets it.
  */
 using UnityEngine;
-using DG.Tweening;
 
 public class trafficVehicleController : MonoBehaviour
 {
