@@ -66,8 +66,6 @@ public class ObjectiveScript : MonoBehaviour {
         objectives[18] = "PICK UP PASSENGERS FROM BUS STOP AND DROP THEM ON THEIR DESTINATION.";
         objectives[19] = "PICK UP PASSENGERS FROM BUS STOP AND DROP THEM ON THEIR DESTINATION.";
 
-        // The English text from objectives is always shown in the end, because the line after this
-        // block overwrites the Chinese text.
         if (Constants.language == 0)
         {
             // currentLevel is 1-based; it must stay within 1..20 or this index goes out of range.
@@ -77,7 +75,6 @@ public class ObjectiveScript : MonoBehaviour {
         {
             ObjectiveText.text = "从巴士车站接到儿童并送到校车车站";
         }
-        ObjectiveText.text = objectives[Constants.currentLevel - 1];
     }
 
     void Update()

@@ -18,6 +18,7 @@ public class TrafficManager : MonoBehaviour
 	{
 		totalTime = timeInterval;
 		Constants.SpawnTraffic = true;
+		Constants.TotalTrafficVehicles = 0;
 	}
 	
 	// Update is called once per frame
