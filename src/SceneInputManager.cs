@@ -287,7 +287,7 @@ public class SceneInputManager : MonoBehaviour {
         // timeScale 0 halts WaitForSeconds coroutines such as the countdown until Resume.
         Time.timeScale =0f;
         PauseMenu.gameObject.SetActive(true);
-        MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
+        MoPubAds.showAd(MoPubAds._interstitialOnPause);
 
     }
 

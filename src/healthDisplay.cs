@@ -26,7 +26,7 @@ public class healthDisplay : MonoBehaviour {
 			healthImage.fillAmount = 1-(1/MaxHits)*Constants.hitCount;
 			Debug.Log((1-(1/MaxHits)*Constants.hitCount).ToString ());
 		}
-		if(Constants.hitCount >= MaxHits)
+		if(Constants.hitCount >= MaxHits && !Constants.GameOver)
 		{
 			Constants.levelFailed = true;
 		}
