@@ -195,7 +195,7 @@ namespace UnityEngine
                 var box = c.Bounds().Expand(radius);
                 if (box.Contains(origin)) continue;
                 float t = box.Entry(origin, dir);
-                if (t <= best)
+                if (t < best)
                 {
                     best = t;
                     hit = new RaycastHit { collider = c, point = origin + dir * t };
