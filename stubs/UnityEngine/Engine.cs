@@ -21,6 +21,7 @@ namespace UnityEngine
         internal static double time;
         static int frame;
         static readonly List<Routine> routines = new List<Routine>();
+        static List<Collider> colliders = new List<Collider>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -58,6 +59,7 @@ namespace UnityEngine
         {
             BuildSettings.LoadPending();
             var all = Scene().ToList();
+            colliders = all.SelectMany(g => g.components.OfType<Collider>()).ToList();
             foreach (var b in Behaviours(all, false))
             {
                 bool on = b.gameObject.activeInHierarchy && b.enabled;
@@ -155,16 +157,16 @@ namespace UnityEngine
         /// </summary>
         static void Triggers()
         {
-            var colliders = Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled)
-                .OrderBy(c => c.id).ToList();
-            var bodies = colliders.Select(c => c.GetComponentInParent<Rigidbody>()).ToList();
+            var live = colliders.Where(Live).OrderBy(c => c.id).ToList();
+            var bodies = live.Select(c => c.GetComponentInParent<Rigidbody>()).ToList();
+            var boxes = live.Select(c => c.Bounds()).ToList();
             var now = new HashSet<(Collider, Collider)>();
-            for (int i = 0; i < colliders.Count; i++)
-                for (int j = i + 1; j < colliders.Count; j++)
+            for (int i = 0; i < live.Count; i++)
+                for (int j = i + 1; j < live.Count; j++)
                 {
-                    Collider a = colliders[i], b = colliders[j];
+                    Collider a = live[i], b = live[j];
                     if (!(a.isTrigger || b.isTrigger) || (bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j]) continue;
-                    if (a.Bounds().Overlaps(b.Bounds())) now.Add((a, b));
+                    if (boxes[i].Overlaps(boxes[j])) now.Add((a, b));
                 }
             foreach (var (a, b) in now.Where(p => !touching.Contains(p)).ToList())
             {
@@ -184,13 +186,16 @@ namespace UnityEngine
             foreach (var b in to.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(b, name, other);
         }
 
-        /// <summary>The nearest live collider box along the ray; a box holding the start is skipped.</summary>
+        /// <summary>
+        /// The nearest live collider box along the ray, among the scene's colliders at the start of
+        /// the frame; a box holding the start is skipped.
+        /// </summary>
         internal static bool Cast(Vector3 origin, Vector3 direction, float radius, float maxDistance, out RaycastHit hit)
         {
             hit = default;
             var dir = direction.normalized;
             float best = maxDistance;
-            foreach (var c in Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled))
+            foreach (var c in colliders.Where(Live))
             {
                 var box = c.Bounds().Expand(radius);
                 if (box.Contains(origin)) continue;
