@@ -29,10 +29,8 @@ namespace UnityEngine
         public override bool Equals(object o) => base.Equals(o);
         public override int GetHashCode() => id;
 
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject go)
         {
-            var go = obj as GameObject;
-            if (go == null) { obj.destroyed = true; return; }
             go.transform.parent = null;
             Engine.roots.Remove(go);
             foreach (var t in go.transform.Tree())
