@@ -99,8 +99,8 @@ static partial class Scenes
             Set(changer, $"bus{i + 1}Wheels", Renderers(bus, "Wheel"));
             Set(changer, $"bus{i + 1}WheelMaterials", Mats($"Bus{i + 1}Tyre", 5));
         }
-        GameObject[] Parts(string name) => buses.SelectMany(b => b.GetComponentsInChildren<Transform>()).Where(t => t.name.StartsWith(name)).Select(t => t.gameObject).ToArray();
-        changer.bus2meshBodys = buses[1].GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("Shell")).Select(t => t.gameObject).ToArray();
+        GameObject[] Parts(string name) => buses.SelectMany(b => Named(b, name)).ToArray();
+        changer.bus2meshBodys = Named(buses[1], "Shell");
         selected.vehicles = buses;
         selected.backCams = Parts("RearCamera");
         selected.dashBoard = dashboard;

@@ -45,6 +45,10 @@ static partial class Scenes
 
     static void Set(object script, string field, object value) => script.GetType().GetField(field).SetValue(script, value);
 
+    /// <summary>The objects under root whose names start with name.</summary>
+    static GameObject[] Named(GameObject root, string name) =>
+        root.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith(name)).Select(t => t.gameObject).ToArray();
+
     static MeshRenderer[] Renderers(GameObject bus, string name) =>
         bus.GetComponentsInChildren<MeshRenderer>().Where(r => r.name.StartsWith(name)).ToArray();
 
@@ -124,7 +128,7 @@ static partial class Scenes
         dress.purchase = purchase;
         dress.paintsLockedPanel = select.paintLockedPanel;
         dress.tyresLockedPanel = select.tyresLockedPanel;
-        dress.bus2body = buses[1].GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("Shell")).Select(t => t.gameObject).ToArray();
+        dress.bus2body = Named(buses[1], "Shell");
         for (int i = 0; i < 4; i++)
         {
             Set(dress, $"bus{i + 1}Mesh", Renderers(buses[i], "Paint"));

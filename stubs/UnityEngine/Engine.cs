@@ -111,9 +111,9 @@ namespace UnityEngine
         }
 
         /// <summary>SendMessage: the named method on every script of the object.</summary>
-        internal static void SendMessage(GameObject go, string name)
+        internal static void SendMessage(GameObject go, string name, object arg = null)
         {
-            foreach (var b in go.components.OfType<MonoBehaviour>().ToList()) Send(b, name);
+            foreach (var b in go.components.OfType<MonoBehaviour>().ToList()) Send(b, name, arg);
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
@@ -170,20 +170,15 @@ namespace UnityEngine
                 }
             foreach (var (a, b) in now.Where(p => !touching.Contains(p)).ToList())
             {
-                SendAll(a, "OnTriggerEnter", b);
-                SendAll(b, "OnTriggerEnter", a);
+                SendMessage(a.gameObject, "OnTriggerEnter", b);
+                SendMessage(b.gameObject, "OnTriggerEnter", a);
             }
             foreach (var (a, b) in touching.Where(p => !now.Contains(p) && Live(p.Item1) && Live(p.Item2)).ToList())
             {
-                SendAll(a, "OnTriggerExit", b);
-                SendAll(b, "OnTriggerExit", a);
+                SendMessage(a.gameObject, "OnTriggerExit", b);
+                SendMessage(b.gameObject, "OnTriggerExit", a);
             }
             touching = now;
-        }
-
-        static void SendAll(Collider to, string name, Collider other)
-        {
-            foreach (var b in to.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(b, name, other);
         }
 
         /// <summary>
