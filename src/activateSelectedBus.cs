@@ -41,6 +41,6 @@ public class activateSelectedBus : MonoBehaviour {
 	}//---------------------------
 	
 	void Update () {
-	
+		dashBoard.SetActive(Constants.showDashBoard);
 	}
 }

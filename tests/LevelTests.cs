@@ -135,11 +135,21 @@ public class LevelTests
     [Fact]
     public void TheRearCameraAndBackLightsFollowTheButtons()
     {
-        var game = new Game(Game.ToLevel(1) + "click activateSelectedBus ShowBackLight\nshow Bus1\nclick activateSelectedBus HideBackLight\nshow Bus1\n");
+        const string Try = "click activateSelectedBus ShowBackLight\nshow RearCamera\nclick activateSelectedBus HideBackLight\n";
+        var game = new Game(Game.ToLevel(1) + "click activateSelectedBus ShowBackLight\nshow Bus1\nclick activateSelectedBus HideBackLight\nshow Bus1\n" +
+            "drive 0 40\nwait 7.5\nshow Dashboard\n" + Try + "wait 3.5\nshow Dashboard\n" + Try + "drive 0 200\nwait 20\nshow Dashboard\n" + Try + "wait 3\nshow Dashboard\n" + Try);
         Assert.Contains("Buses/Bus1/RearCamera", game.After("show Bus1"));
         Assert.Contains("Buses/Bus1/BackLight2", game.After("show Bus1"));
         Assert.DoesNotContain("RearCamera", game.After("show Bus1", 1));
         Assert.DoesNotContain("BackLight", game.After("show Bus1", 1));
+        // While a stop's parking camera is on, the dashboard is hidden and the rear camera stays off.
+        for (int stop = 0; stop < 2; stop++)
+        {
+            Assert.Equal("no active object Dashboard\n", game.After("show Dashboard", 2 * stop));
+            Assert.Equal("no active object RearCamera\n", game.After("show RearCamera", 2 * stop));
+            Assert.Contains("Canvas/Dashboard", game.After("show Dashboard", 2 * stop + 1));
+            Assert.Contains("Buses/Bus1/RearCamera", game.After("show RearCamera", 2 * stop + 1));
+        }
     }
 
     [Fact]
