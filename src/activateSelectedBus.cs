@@ -10,8 +10,9 @@ public class activateSelectedBus : MonoBehaviour {
 	public GameObject dashBoard;
 	
 	void Start () {
-		// Each level starts with every rear camera off.
+		// Each level starts with every rear camera off and the dashboard shown.
 		Constants.ShowBackLight = false;
+		Constants.showDashBoard = true;
 		
 		for (int i = 0; i < vehicles.Length; i++){
 			vehicles[i].SetActive(false);

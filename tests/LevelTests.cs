@@ -137,7 +137,8 @@ public class LevelTests
     {
         const string Try = "click activateSelectedBus ShowBackLight\nshow RearCamera\nclick activateSelectedBus HideBackLight\n";
         var game = new Game(Game.ToLevel(1) + "click activateSelectedBus ShowBackLight\nshow Bus1\nclick activateSelectedBus HideBackLight\nshow Bus1\n" +
-            "drive 0 40\nwait 7.5\nshow Dashboard\n" + Try + "wait 3.5\nshow Dashboard\n" + Try + "drive 0 200\nwait 20\nshow Dashboard\n" + Try + "wait 3\nshow Dashboard\n" + Try);
+            "drive 0 40\nwait 7.5\nshow Dashboard\n" + Try + "wait 3.5\nshow Dashboard\n" + Try + "drive 0 200\nwait 20\nshow Dashboard\n" + Try + "wait 3\nshow Dashboard\n" + Try +
+            "click SceneInputManager Restart\nwait 5\nclick gamePlayObjective OnPress\ndrive 0 40\nwait 7.5\nkey Escape\nclick SceneInputManager Restart\nwait 5\nshow Dashboard\n" + Try);
         Assert.Contains("Buses/Bus1/RearCamera", game.After("show Bus1"));
         Assert.Contains("Buses/Bus1/BackLight2", game.After("show Bus1"));
         Assert.DoesNotContain("RearCamera", game.After("show Bus1", 1));
@@ -150,6 +151,9 @@ public class LevelTests
             Assert.Contains("Canvas/Dashboard", game.After("show Dashboard", 2 * stop + 1));
             Assert.Contains("Buses/Bus1/RearCamera", game.After("show RearCamera", 2 * stop + 1));
         }
+        // A level restarted while the pickup's parking camera is on starts with the dashboard shown.
+        Assert.Contains("Canvas/Dashboard", game.After("show Dashboard", 4));
+        Assert.Contains("Buses/Bus1/RearCamera", game.After("show RearCamera", 4));
     }
 
     [Fact]
