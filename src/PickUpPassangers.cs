@@ -110,19 +110,20 @@ public class PickUpPassangers : MonoBehaviour {
     /// </summary>
     private IEnumerator hideChildren()
     {
-        for(int i =0;i<3;i++){
+        int shown = showMother ? 3 : 4;
+        for(int i =0;i<shown;i++){
             kids[i].GetComponent<moveTowardsBus>().moveSpeed = 0.05f;
             kids[i].GetComponent<moveTowardsBus>().move = true;
             
          }
-        for(int i =0;i<3;i++){
+        for(int i =0;i<shown;i++){
          kids[i].GetComponent<CapsuleCollider>().enabled = false;
           
       }
       
         yield return new WaitForSeconds(4f);
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < shown; i++)
         {
             kids[i].SetActive(false);
         }

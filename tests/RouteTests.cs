@@ -25,7 +25,7 @@ public class RouteTests
         var done = game.After("show\n", 2);
         Assert.DoesNotContain("PickUpStop/Kid1", done);
         Assert.DoesNotContain("PickUpStop/Kid3", done);
-        Assert.Contains("PickUpStop/Kid4", done);
+        Assert.DoesNotContain("PickUpStop/Kid4", done);
         Assert.Contains("Buses/Bus1/RearDoor (0, 0, 39.33) playing close_door", done);
         Assert.DoesNotContain("ParkingCamera", done);
         Assert.DoesNotContain("ControlBlock", done);
