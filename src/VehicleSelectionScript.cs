@@ -69,12 +69,13 @@ public class VehicleSelectionScript : MonoBehaviour {
 		
 		
 		vehicles[Constants.currentVehicle].SetActive(true);
+		lockpanel.SetActive(!vehicleUNLocked[Constants.currentVehicle]);
 		
 		// Language 0 shows English text. Any other value shows Chinese.
 		if (Constants.language == 0)
-			vehicleStatus.text = "UNLOCKED";
+			vehicleStatus.text = vehicleUNLocked[Constants.currentVehicle] ? "UNLOCKED" : "LOCKED";
 		else
-			vehicleStatus.text = "解锁";
+			vehicleStatus.text = vehicleUNLocked[Constants.currentVehicle] ? "解锁" : "游戏锁定";
 
 	}//---------------------------
 	
