@@ -66,15 +66,15 @@ public class DoorsAnimation : MonoBehaviour
             {
                 print("reverse ");
                 Bus1doors[1].GetComponent<Animation>().Play("close_door");
-                // The first door is closed by resetting its world rotation to zero rather than by
-                // a clip, while the second door plays close_door.
-                Bus1doors[0].transform.rotation = Quaternion.Euler(0,0,0);
+                // The first door is closed by resetting its rotation on the bus to zero rather than
+                // by a clip, while the second door plays close_door.
+                Bus1doors[0].transform.localRotation = Quaternion.Euler(0,0,0);
                 
             }
             if (Constants.currentVehicle == 1)
             {
                 print("reverse 1");
-                Bus2doors[0].transform.rotation = Quaternion.Euler(0, 0, 0);
+                Bus2doors[0].transform.localRotation = Quaternion.Euler(0, 0, 0);
                 Bus2doors[1].GetComponent<Animation>().Play("close_door");
             }
             if (Constants.currentVehicle == 2)
@@ -88,7 +88,7 @@ public class DoorsAnimation : MonoBehaviour
             if (Constants.currentVehicle == 3)
             {
                 print("reverse 4");
-                Bus4doors[0].transform.rotation = Quaternion.Euler(0, 0, 0);
+                Bus4doors[0].transform.localRotation = Quaternion.Euler(0, 0, 0);
                 Bus4doors[1].GetComponent<Animation>().Play("close_door");
             }
             Constants.Droppassengers = false;

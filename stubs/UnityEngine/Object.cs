@@ -217,6 +217,11 @@ namespace UnityEngine
             set => localEulerAngles = parent == null ? value.eulerAngles : value.eulerAngles - parent.rotation.eulerAngles;
         }
 
+        public Quaternion localRotation
+        {
+            set => localEulerAngles = value.eulerAngles;
+        }
+
         public Vector3 forward
         {
             get
