@@ -20,15 +20,15 @@ public class LevelObjective : MonoBehaviour {
 
     private IEnumerator updateTime()
     {
-        // The countdown shows minutes as TotalTime - 1 with seconds running 60 down to 0; for
-        // TotalTime 3 the first reading is "2:60" and the last "0:0".
+        // The countdown shows minutes as TotalTime - 1 with seconds running 60 down to 1; for
+        // TotalTime 3 the first reading is "2:60" and the last "0:1".
         float mins = TotalTime - 1;
         int Seconds = 60;
         for (float i = 1; i <= TotalTime; i++)
         {
             if (!Constants.GameOver)
             {
-                for (int j = Seconds; j >= 0; j--)
+                for (int j = Seconds; j > 0; j--)
                 {
                     if (!Constants.GameOver)
                     {

@@ -90,7 +90,7 @@ public class RouteTests
         Assert.Equal(2, hit.Prefs["Stars1"]);
         var slow = new Game(Game.ToLevel(1) + "wait 110\n" + PickUp + Deliver);
         Assert.Equal(1, slow.Prefs["Stars1"]);
-        Assert.Equal(50 + 45, slow.Prefs["cash"]);
+        Assert.Equal(50 + 43, slow.Prefs["cash"]);
     }
 
     [Fact]
