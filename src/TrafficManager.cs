@@ -32,7 +32,7 @@ public class TrafficManager : MonoBehaviour
 			int n = Random.Range(0,10);
 			for(int i = 0; i < 3; i++)
 			{
-				GameObject dummyCar = Instantiate(Carz[n],CarSpwanPosition[i].transform.position,CarSpwanPosition[i].transform.rotation) as GameObject;
+				GameObject dummyCar = Instantiate(Carz[n],CarSpwanPosition[i].transform.position,CarSpwanPosition[i].transform.rotation);
 				dummyCar.GetComponent<splineMove>().pathContainer = WayPoints[i].GetComponent<PathManager>();
 				dummyCar.GetComponent<splineMove>().StartMove();
 				Constants.TotalTrafficVehicles++;
