@@ -58,10 +58,9 @@ public class SceneInputManager : MonoBehaviour {
     private IEnumerator showtime()
     {
         yield return new WaitForSeconds(2f);
-        float time = 0f;
         // Half of the total seconds is the time left needed for three stars, which is what this
         // shows.
-        time = Constants.ActualTime / 2;
+        float time = Constants.ActualTime / 2;
         print("time show" + time);
 
  
@@ -131,11 +130,10 @@ public class SceneInputManager : MonoBehaviour {
     {
 
 
-        float aTime;
         // Example: MaxHitss 10 allows 5 hits for three stars, and ActualTime 180 needs 90 s left.
         // Less time than that gives one star whatever the hit count.
         float maxhits = Constants.MaxHitss / 2f;
-        aTime = Constants.ActualTime / 2;
+        float aTime = Constants.ActualTime / 2;
         if (Constants.remainingTime >= aTime)
         {
 
@@ -168,27 +166,23 @@ public class SceneInputManager : MonoBehaviour {
         stars.text = PlayerPrefs.GetInt("Stars" + Constants.currentLevel).ToString();
         starcost.text = " x      " + StarCost.ToString();
 
-        int startotal;
-          int checkstars = PlayerPrefs.GetInt("Stars" + Constants.currentLevel);
+        int checkstars = PlayerPrefs.GetInt("Stars" + Constants.currentLevel);
 
-        startotal = checkstars * StarCost;
+        int startotal = checkstars * StarCost;
         TimeTotal.text = "     =    " + startotal.ToString();
 
         time.text = Constants.remainingTime.ToString();
         starstotal.text = "   +   " + startotal.ToString();
 
-        int final = 0;
         // Coins = stars × StarCost + whole seconds left; for 2 stars, StarCost 50 and 37.6 s that
         // is 137.
-        final = startotal + (int)Constants.remainingTime;
+        int final = startotal + (int)Constants.remainingTime;
         finaltotal.text = "     =    " + final.ToString();
 
         // The coin total keeps growing each time a level is completed.
         int old = PlayerPrefs.GetInt(Constants.virtualcurrency);
 
-        int @new = old + final;
-
-        PlayerPrefs.SetInt(Constants.virtualcurrency, @new);
+        PlayerPrefs.SetInt(Constants.virtualcurrency, old + final);
 
         StartCoroutine(waitabit());
     }
