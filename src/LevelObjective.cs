@@ -35,7 +35,7 @@ public class LevelObjective : MonoBehaviour {
                         if (!Constants.timeStopage)
                         {
                             // remainingTime is in seconds; at mins 2 and j 30 it is 150.
-                            Constants.remainingTime = mins * 60 + j * 1f;
+                            Constants.remainingTime = mins * 60 + j;
                             timeText.text = mins.ToString() + ":" + j.ToString();
                         }
 
@@ -73,8 +73,7 @@ public class LevelObjective : MonoBehaviour {
     void Start () {
 
 
-        float min = 0;
-        min = TotalTime - 1;
+        float min = TotalTime - 1;
         
         timeText.text = min.ToString() + ": 60";
 
