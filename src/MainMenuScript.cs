@@ -64,9 +64,7 @@ public class MainMenuScript : MonoBehaviour {
         if (PlayerPrefs.HasKey("RatedUs"))
         {
 
-            int check1 = PlayerPrefs.GetInt("RatedUs");
-
-            if (check1 == 1)
+            if (PlayerPrefs.GetInt("RatedUs") == 1)
             {
                 Constants.ratedUS = true;
             }
